@@ -1,0 +1,88 @@
+using UnityEngine;
+
+public class noteJ : MonoBehaviour
+{
+    public static int CID = 0;
+    public static int ID = 1;
+    public static int IDt = -1;
+    int RID = noteJ.CID;
+    int Pro = write.pro;
+    private float noteX;
+    private float Xx;		
+    private float noteY;
+    private float time;
+    private float startTime;
+    private float initialSpeed;
+    public float moveDuration = 1f;
+    private float targetX;
+  
+    private void Start()
+    {
+        Xx = GameObject.Find("J").transform.position.x + 30;
+        transform.position = new Vector2(Xx, 0);
+        startTime = Time.time;
+        noteX = Xx+30;
+    }
+
+    private void Update()
+    {
+        IDt--;
+        if (Pro!=0)
+        {
+            time = Time.time - startTime;
+            if (time < moveDuration)
+            {
+                float t = time / moveDuration;
+                noteX = Mathf.Lerp(Xx, targetX, t);
+            }
+            else
+            {
+                noteX += initialSpeed * Time.deltaTime;
+            }
+        }
+        noteY = GameObject.Find("J").transform.position.y;
+        transform.position = new Vector2(noteX, noteY);
+        if (time >= 1)
+        {
+            pro.Pure();
+            Debug.Log("Perfect");
+            noteJ.IDt = 1;
+            Destroy(this.gameObject);
+        }
+        if (time == 100 && pro.AutoPlay)
+        {
+            pro.Pure();
+            Debug.Log("Perfect");
+            noteJ.IDt = 1;
+            Destroy(this.gameObject);
+        }
+        if (Input.GetKeyDown(KeyCode.J) && noteJ.ID==RID)
+        {
+            if (time >= 0.9 && time < 0.95)
+            {
+                pro.Great();
+                Debug.Log("Good (Early)");
+                noteJ.IDt = 1;
+                Destroy(this.gameObject);
+            }
+            else if (time >= 0.95 && time <= 1.05)
+            {
+                pro.Pure();
+                Debug.Log("Perfect");
+                noteJ.IDt = 1;
+                Destroy(this.gameObject);
+            }
+            else if (time > 1.05 && time <= 1.2)
+            {
+                pro.Great();
+                Debug.Log("Good (Late)");
+                noteJ.IDt = 1;
+                Destroy(this.gameObject);
+            }
+        }
+        if (noteJ.IDt == 0)
+        {
+            noteJ.ID++;
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class noteK2 : MonoBehaviour
+{
+    public static int CID = 0;
+    public static int ID = 1;
+    public static int IDt = -1;
+    int RID = noteK2.CID;
+    int Pro = write.pro;
+    private float noteX;
+    private float Xx;		
+    private float noteY;
+    private float time;
+    private float startTime;
+    public float initialSpeed;
+    public float moveDuration = 1f;
+    private float targetX;
+  
+    private void Start()
+    {
+        Xx = GameObject.Find("K").transform.position.x - 15;
+        transform.position = new Vector2(Xx, 0);
+        startTime = Time.time;
+        noteX = Xx-15;
+    }
+
+    private void Update()
+    {
+        IDt--;
+        if (Pro!=0)
+        {
+            time = Time.time - startTime;
+            if (time < moveDuration)
+            {
+                float t = time / moveDuration;
+                noteX = Mathf.Lerp(Xx, targetX, t);
+            }
+            else
+            {
+                float speed = (targetX-Xx) / moveDuration;
+                noteX += speed * Time.deltaTime;
+            }
+        }
+        noteY = GameObject.Find("K").transform.position.y;
+        transform.position = new Vector2(noteX, noteY);
+        if (time >= 1.2)
+        {
+            Debug.Log("Miss");
+            noteK2.IDt = 1;
+            pro.Miss++;
+            pro.Combo = 0;
+            Instantiate(GameObject.Find("MS"),new Vector3(0,3,0), Quaternion.identity);
+            Destroy(this.gameObject);
+        }
+        if (time == 100 && pro.AutoPlay)
+        {
+            pro.Pure();
+            Debug.Log("Perfect");
+            noteK2.IDt = 1;
+            Destroy(this.gameObject);
+        }
+        if (Input.GetKeyDown(KeyCode.K) && noteK2.ID==RID)
+        {
+            if (time >= 0.9 && time < 0.95)
+            {
+                pro.Great();
+                Debug.Log("Good (Early)");
+                noteK2.IDt = 1;
+                Destroy(this.gameObject);
+            }
+            else if (time >= 0.95 && time <= 1.05)
+            {
+                pro.Pure();
+                Debug.Log("Perfect");
+                noteK2.IDt = 1;
+                Destroy(this.gameObject);
+            }
+            else if (time > 1.05 && time <= 1.2)
+            {
+                pro.Great();
+                Debug.Log("Good (Late)");
+                noteK2.IDt = 1;
+                Destroy(this.gameObject);
+            }
+        }
+        if (noteK2.IDt == 0)
+        {
+            noteK2.ID++;
+        }
+    }
+}
