@@ -56,7 +56,7 @@ public class noteD : MonoBehaviour
             noteD.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.A) && noteD.ID==RID)
+        if (Input.GetKeyDown(KeyCode.D) && noteD.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {
