@@ -50,12 +50,23 @@ public class GameTests
     }
 
     [Fact]
-    public void TypeOneNoteCountsEarlyOrPerfectOnItsLaneKeyAndPerfectOnReachingTheLine()
+    public void TypeOneNoteCountsOnceEarlyOrPerfectOnItsLaneKeyOrPerfectOnReachingTheLine()
     {
-        var log = Play("0 noteD\n0 noteF\n0 noteJ\n", "0.5 D\n0.93 D\n0.93 K\n0.98 F\n");
+        // noteL reaches the line in the frame its key is pressed.
+        var log = Play("0 noteD\n0 noteF\n0 noteJ\n0 noteL\n", "0.5 D\n0.93 D\n0.93 K\n0.98 F\n1.01 L\n");
 
-        Assert.Equal(new[] { "Good (Early)", "Perfect", "Perfect" }, log);
-        Assert.Equal((2, 1, 0, 3), (pro.Perfect, pro.Good, pro.Miss, pro.Combo));
+        Assert.Equal(new[] { "Good (Early)", "Perfect", "Perfect", "Perfect" }, log);
+        Assert.Equal((3, 1, 0, 4), (pro.Perfect, pro.Good, pro.Miss, pro.Combo));
+    }
+
+    [Fact]
+    public void TypeTwoNoteUnderAutoPlayCountsPerfectOnReachingTheLineAndOnce()
+    {
+        pro.AutoPlay = true;
+        var log = Play("0 noteD2\n0 noteF2\n", "1.01 F\n");
+
+        Assert.Equal(new[] { "Perfect", "Perfect" }, log);
+        Assert.Equal((2, 0, 2), (pro.Perfect, pro.Miss, pro.Combo));
     }
 
     [Fact]

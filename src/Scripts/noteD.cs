@@ -49,14 +49,14 @@ public class noteD : MonoBehaviour
             noteD.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (time == 100 && pro.AutoPlay)
+        else if (time == 100 && pro.AutoPlay)
         {
             pro.Pure();
             Debug.Log("Perfect");
             noteD.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.D) && noteD.ID==RID)
+        else if (Input.GetKeyDown(KeyCode.D) && noteD.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {

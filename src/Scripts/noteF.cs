@@ -49,14 +49,14 @@ public class noteF : MonoBehaviour
             noteF.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (time == 100 && pro.AutoPlay)
+        else if (time == 100 && pro.AutoPlay)
         {
             pro.Pure();
             Debug.Log("Perfect");
             noteF.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.F) && noteF.ID==RID)
+        else if (Input.GetKeyDown(KeyCode.F) && noteF.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {

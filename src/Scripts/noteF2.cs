@@ -52,14 +52,14 @@ public class noteF2 : MonoBehaviour
             Instantiate(GameObject.Find("MS"),new Vector3(0,3,0), Quaternion.identity);
             Destroy(this.gameObject);
         }
-        if (time == 100 && pro.AutoPlay)
+        if (time >= 1 && pro.AutoPlay)
         {
             pro.Pure();
             Debug.Log("Perfect");
             noteF2.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.F) && noteF2.ID==RID)
+        else if (Input.GetKeyDown(KeyCode.F) && noteF2.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {

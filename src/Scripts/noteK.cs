@@ -49,14 +49,14 @@ public class noteK : MonoBehaviour
             noteK.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (time == 100 && pro.AutoPlay)
+        else if (time == 100 && pro.AutoPlay)
         {
             pro.Pure();
             Debug.Log("Perfect");
             noteK.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.K) && noteK.ID==RID)
+        else if (Input.GetKeyDown(KeyCode.K) && noteK.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {

@@ -49,14 +49,14 @@ public class noteL : MonoBehaviour
             noteL.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (time == 100 && pro.AutoPlay)
+        else if (time == 100 && pro.AutoPlay)
         {
             pro.Pure();
             Debug.Log("Perfect");
             noteL.IDt = 1;
             Destroy(this.gameObject);
         }
-        if (Input.GetKeyDown(KeyCode.L) && noteL.ID==RID)
+        else if (Input.GetKeyDown(KeyCode.L) && noteL.ID==RID)
         {
             if (time >= 0.9 && time < 0.95)
             {
