@@ -63,10 +63,10 @@ public class GameTests
     public void TypeTwoNoteUnderAutoPlayCountsPerfectOnReachingTheLineAndOnce()
     {
         pro.AutoPlay = true;
-        var log = Play("0 noteD2\n0 noteF2\n", "1.01 F\n");
+        var log = Play("0 noteD2\n0 noteF2\n0 noteJ2\n", "1.01 J\n");
 
-        Assert.Equal(new[] { "Perfect", "Perfect" }, log);
-        Assert.Equal((2, 0, 2), (pro.Perfect, pro.Miss, pro.Combo));
+        Assert.Equal(new[] { "Perfect", "Perfect", "Perfect" }, log);
+        Assert.Equal((3, 0, 3), (pro.Perfect, pro.Miss, pro.Combo));
     }
 
     [Fact]
