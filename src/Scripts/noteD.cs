@@ -8,7 +8,7 @@ public class noteD : MonoBehaviour
     int RID = noteD.CID;
     int Pro = write.pro;
     private float noteX;
-    private float Xx;		
+    private float startX;		
     private float noteY;
     private float time;
     private float startTime;
@@ -18,10 +18,10 @@ public class noteD : MonoBehaviour
   
     private void Start()
     {
-        Xx = GameObject.Find("D").transform.position.x + 30;
-        transform.position = new Vector2(Xx, 0);
+        startX = GameObject.Find("D").transform.position.x + 30;
+        transform.position = new Vector2(startX, 0);
         startTime = Time.time;
-        noteX = Xx+30;
+        noteX = startX+30;
     }
 
     private void Update()
@@ -33,7 +33,7 @@ public class noteD : MonoBehaviour
             if (time < moveDuration)
             {
                 float t = time / moveDuration;
-                noteX = Mathf.Lerp(Xx, targetX, t);
+                noteX = Mathf.Lerp(startX, targetX, t);
             }
             else
             {

@@ -8,7 +8,7 @@ public class noteF : MonoBehaviour
     int RID = noteF.CID;
     int Pro = write.pro;
     private float noteX;
-    private float Xx;		
+    private float startX;		
     private float noteY;
     private float time;
     private float startTime;
@@ -18,10 +18,10 @@ public class noteF : MonoBehaviour
   
     private void Start()
     {
-        Xx = GameObject.Find("F").transform.position.x + 30;
-        transform.position = new Vector2(Xx, 0);
+        startX = GameObject.Find("F").transform.position.x + 30;
+        transform.position = new Vector2(startX, 0);
         startTime = Time.time;
-        noteX = Xx+30;
+        noteX = startX+30;
     }
 
     private void Update()
@@ -33,7 +33,7 @@ public class noteF : MonoBehaviour
             if (time < moveDuration)
             {
                 float t = time / moveDuration;
-                noteX = Mathf.Lerp(Xx, targetX, t);
+                noteX = Mathf.Lerp(startX, targetX, t);
             }
             else
             {

@@ -8,7 +8,7 @@ public class noteF2 : MonoBehaviour
     int RID = noteF2.CID;
     int Pro = write.pro;
     private float noteX;
-    private float Xx;		
+    private float startX;		
     private float noteY;
     private float time;
     private float startTime;
@@ -18,10 +18,10 @@ public class noteF2 : MonoBehaviour
   
     private void Start()
     {
-        Xx = GameObject.Find("F").transform.position.x - 15;
-        transform.position = new Vector2(Xx, 0);
+        startX = GameObject.Find("F").transform.position.x - 15;
+        transform.position = new Vector2(startX, 0);
         startTime = Time.time;
-        noteX = Xx-15;
+        noteX = startX-15;
     }
 
     private void Update()
@@ -33,11 +33,11 @@ public class noteF2 : MonoBehaviour
             if (time < moveDuration)
             {
                 float t = time / moveDuration;
-                noteX = Mathf.Lerp(Xx, targetX, t);
+                noteX = Mathf.Lerp(startX, targetX, t);
             }
             else
             {
-                float speed = (targetX-Xx) / moveDuration;
+                float speed = (targetX-startX) / moveDuration;
                 noteX += speed * Time.deltaTime;
             }
         }
