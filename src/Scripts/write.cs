@@ -21,10 +21,10 @@ public class write : MonoBehaviour
     {
         while (next < lines.Length && float.Parse(lines[next].Split(' ')[0], CultureInfo.InvariantCulture) <= Time.time - startTime)
         {
-            string name = lines[next++].Split(' ')[1];
-            var CID = System.Type.GetType(name).GetField("CID");
+            string template = lines[next++].Split(' ')[1];
+            var CID = System.Type.GetType(template).GetField("CID");
             CID.SetValue(null, (int)CID.GetValue(null) + 1);
-            Instantiate(GameObject.Find(name));
+            Instantiate(GameObject.Find(template));
         }
     }
 }
