@@ -16,18 +16,18 @@ public class comboTens : MonoBehaviour
 
     private void Update()
     {
-        var a = pro.Combo / 10 % 10;
+        var digit = pro.Combo / 10 % 10;
         for (int b = 0; b < digitObjects.Length; b++)
         {
             digitObjects[b].SetActive(false);
         }
-        if (a == 0)
+        if (digit == 0)
         {
             digitObjects[digitObjects.Length - 1].SetActive(true);
         }
         else
         {
-            digitObjects[a - 1].SetActive(true);
+            digitObjects[digit - 1].SetActive(true);
         }
     }
 }
